@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadExamples : MonoBehaviour {
+	/// <summary>
+	/// Public with a string argument so UI events can call it.
+	/// </summary>
+	public void LoadExample(string level){
+	}
+}
