@@ -73,14 +73,10 @@ public class PlayerController : MonoBehaviour
 			// Grows by a fixed 0.01 per frame, so filling from empty takes about 100 frames and
 			// the time depends on frame rate.
 			progressbarchild.fillAmount += 0.01f;
-			if (progressbarchild.fillAmount >= 1f)
+			// onlyOnce stops the completion block from running twice while the bar stays full; it
+			// is never reset, so it runs once per scene.
+			if (progressbarchild.fillAmount >= 1f && !onlyOnce)
 			{
-				// Stops the completion block from running twice while the bar stays full; it is
-				// never reset, so it runs once per scene.
-				if (onlyOnce)
-				{
-					return;
-				}
 				isprogressbarstart = false;
 				isParkingStart = true;
 				ui_manager.TaskTimerShow();

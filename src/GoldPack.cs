@@ -1,0 +1,6 @@
+public class GoldPack
+{
+	public string BundleID;
+
+	public int Gold;
+}

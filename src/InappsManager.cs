@@ -1,0 +1,4 @@
+public class InappsManager
+{
+	public GoldPack[] Consumable;
+}
