@@ -363,9 +363,9 @@ namespace UnityEngine
 		{
 			Time.time += Time.deltaTime;
 			List<MonoBehaviour> behaviours = GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
-			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started).ToList())
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
-				if (behaviour.enabled && behaviour.gameObject.activeInHierarchy)
+				if (!behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy)
 				{
 					behaviour.started = true;
 					behaviour.Call("Start");
