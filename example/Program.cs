@@ -63,7 +63,7 @@ public static class Program
 		Tap(cubes.GetChild(0).gameObject, new Vector2(-3f, 0f));
 		Tap(tapMe, new Vector2(0f, 3f));
 		Tap(tapMe, new Vector2(0f, 3f));
-		Console.WriteLine(SceneManager.GetActiveScene().name + ": tapped cube " + Colour(cubes.GetChild(0)) + ", double-tapped " + Colour(tapMe.transform));
+		Console.WriteLine(SceneManager.GetActiveScene().name + ": tapped cube " + Colour(cubes.GetChild(0).gameObject) + ", double-tapped " + Colour(tapMe));
 		EasyTouch.Touch(0, new Vector2(-2f, -2f), null, false);
 		EasyTouch.Touch(1, new Vector2(2f, -2f), null, false);
 		EasyTouch.Touch(0, new Vector2(-2f, -2f), null, true);
@@ -71,7 +71,7 @@ public static class Program
 		EasyTouch.Touch(1, new Vector2(2f, -2f), null, true);
 		Find<MultiLayerUI>().Layer1(false);
 		Tap(cubes.GetChild(1).gameObject, new Vector2(3f, 0f));
-		Console.WriteLine("Layer 8 off, other cube tapped: " + Colour(cubes.GetChild(1)) + ", markers left " + (Find<FingerTouch>() != null));
+		Console.WriteLine("Layer 8 off, other cube tapped: " + Colour(cubes.GetChild(1).gameObject) + ", markers left " + (Find<FingerTouch>() != null));
 	}
 
 	public static void Register()
@@ -122,7 +122,7 @@ public static class Program
 		EasyTouch.Touch(0, position, under, true);
 	}
 
-	private static Color Colour(Transform obj)
+	public static Color Colour(GameObject obj)
 	{
 		return obj.GetComponent<Renderer>().material.color;
 	}

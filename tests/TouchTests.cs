@@ -19,11 +19,6 @@ public class TouchTests : SceneTest
 		tapMe = GameObject.Find("DoubleTapMe");
 	}
 
-	private static Color Colour(GameObject obj)
-	{
-		return obj.GetComponent<Renderer>().material.color;
-	}
-
 	[Fact]
 	public void TappingACubeTurnsItRedAndTheOneBeforeBackToBlue()
 	{
