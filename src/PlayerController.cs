@@ -276,7 +276,6 @@ public class PlayerController : MonoBehaviour
 			ui_manager.istasktimerStart = false;
 			base.gameObject.transform.parent = null;
 		}
-		CancelInvoke();
 		isprogressbarstart = false;
 	}
 

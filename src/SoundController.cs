@@ -68,7 +68,6 @@ public class SoundController : MonoBehaviour
 		{
 			int num = UnityEngine.Random.Range(0, CrashSoundsList.Length);
 			GetComponent<AudioSource>().PlayOneShot(CrashSoundsList[num], 1f);
-			GetComponent<AudioSource>().loop = false;
 		}
 	}
 
@@ -78,7 +77,6 @@ public class SoundController : MonoBehaviour
 		{
 			int num = UnityEngine.Random.Range(0, TrafficSoundsList.Length);
 			GetComponent<AudioSource>().PlayOneShot(TrafficSoundsList[num], 1f);
-			GetComponent<AudioSource>().loop = false;
 		}
 	}
 
@@ -87,6 +85,7 @@ public class SoundController : MonoBehaviour
 		if (Constants.isMusicOn())
 		{
 			base.gameObject.GetComponent<AudioSource>().clip = menu_music_clip;
+			GetComponent<AudioSource>().loop = true;
 			GetComponent<AudioSource>().Play();
 			print("menu music");
 		}
@@ -98,7 +97,6 @@ public class SoundController : MonoBehaviour
 		{
 			int num = UnityEngine.Random.Range(0, DialogSoundsList.Length);
 			GetComponent<AudioSource>().PlayOneShot(DialogSoundsList[num], 1f);
-			GetComponent<AudioSource>().loop = false;
 		}
 	}
 
@@ -107,6 +105,7 @@ public class SoundController : MonoBehaviour
 		if (Constants.isMusicOn())
 		{
 			base.gameObject.GetComponent<AudioSource>().clip = ingame_music_clip;
+			GetComponent<AudioSource>().loop = true;
 			GetComponent<AudioSource>().Play();
 		}
 	}
@@ -156,7 +155,6 @@ public class SoundController : MonoBehaviour
 		if (Constants.isSoundOn())
 		{
 			GetComponent<AudioSource>().PlayOneShot(carCrash, 1f);
-			GetComponent<AudioSource>().loop = false;
 		}
 	}
 

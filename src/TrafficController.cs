@@ -24,6 +24,7 @@ public class TrafficController : MonoBehaviour
 			{
 				soundController.TrafficSound();
 			}
+			CancelInvoke("Delay");
 			ho_move.Pause();
 		}
 		print(" Traffic enter Collider with ....");

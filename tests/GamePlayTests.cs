@@ -53,6 +53,7 @@ public class GamePlayTests : SceneTest
 		Frames(60);
 		Assert.Equal(stopped, car.position);
 		Assert.Contains("horn", Played());
+		Assert.True(Find<AudioSource>().loop);
 		trigger.SendMessage("OnTriggerExit", player.GetComponent<Collider>());
 		Frames(115);
 		Assert.Equal(stopped, car.position);
@@ -204,7 +205,9 @@ public class GamePlayTests : SceneTest
 	public void AHurdlesTriggerStopsTheCameraAndCrashesASecondLater()
 	{
 		LoadGamePlay();
-		Enter(new GameObject("Barrier") { tag = "Hurdles" });
+		GameObject barrier = new GameObject("Barrier") { tag = "Hurdles" };
+		Enter(barrier);
+		player.gameObject.SendMessage("OnTriggerExit", barrier.GetComponent<Collider>());
 		Assert.False(player.vehicleCamera.enabled);
 		Assert.False(ui.crashedImg.activeSelf);
 		Frames(65);

@@ -59,6 +59,7 @@ public class MenuTests : SceneTest
 		effects();
 		music();
 		Assert.Equal(new[] { "menu music", "in-game music", "level complete", "game over", "menu music" }, Played());
+		Assert.True(Find<AudioSource>().loop);
 		PlayerPrefs.SetInt("Sound", 1);
 		PlayerPrefs.SetInt("Music", 0);
 		effects();
