@@ -22,7 +22,7 @@ public class MutliFingersScreenTouch : MonoBehaviour {
         if (gesture.pickedObject == null)
         {
             Vector3 point = gesture.GetTouchToWorldPoint(5);
-            GameObject touch = Instantiate(touchGameObject, point, Quaternion.identity) as GameObject;
+            GameObject touch = Instantiate(touchGameObject, point, Quaternion.identity);
 
             // The prefab must carry a FingerTouch, which gets this touch's finger index.
             touch.GetComponent<FingerTouch>().InitTouch(gesture.fingerIndex);

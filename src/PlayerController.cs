@@ -124,7 +124,7 @@ public class PlayerController : MonoBehaviour
 				soundController.CrashSound();
 			}
 			// GameObject.Find throws here if no active object named "Sounds" exists.
-			GameObject.Find("Sounds").gameObject.SetActive(false);
+			GameObject.Find("Sounds").SetActive(false);
 			// The wait lets the crash clips play before all audio is paused and muted.
 			Invoke("SoundRemoveDelay", 3f);
 		}
@@ -166,7 +166,7 @@ public class PlayerController : MonoBehaviour
 		}
 		else if (coll.gameObject.tag.Equals("Hurdles"))
 		{
-			GameObject.Find("Main Camera").gameObject.GetComponent<VehicleCamera>().enabled = false;
+			GameObject.Find("Main Camera").GetComponent<VehicleCamera>().enabled = false;
 			progressbarparent.SetActive(false);
 			print("I AM CLLED");
 			Invoke("HurdlesDelay", 1f);
@@ -347,7 +347,7 @@ public class PlayerController : MonoBehaviour
 		// Turns on every ArmyManAsset in the current level; an empty array leaves nothing to show.
 		for (int i = 0; i < levelManager.currlevel.ArmyManAsset.Length; i++)
 		{
-			levelManager.currlevel.ArmyManAsset[i].gameObject.SetActive(true);
+			levelManager.currlevel.ArmyManAsset[i].SetActive(true);
 		}
 	}
 

@@ -34,7 +34,7 @@ public class Store : MonoBehaviour
 			GoogleProductTemplate googleProductTemplate = AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(IntegrationManager.Instance.inappsManager.Consumable[i].BundleID);
 			if (googleProductTemplate != null)
 			{
-				goldPrices[i].text = googleProductTemplate.LocalizedPrice.ToString();
+				goldPrices[i].text = googleProductTemplate.LocalizedPrice;
 			}
 			else
 			{
