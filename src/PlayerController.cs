@@ -99,7 +99,7 @@ public class PlayerController : MonoBehaviour
 		{
 			arrowPointer.transform.LookAt(target.transform);
 		}
-		else if (target == null)
+		else
 		{
 			// A null target falls back to the final destination, so clearing target elsewhere
 			// points the arrow at the end of the level.
@@ -240,8 +240,7 @@ public class PlayerController : MonoBehaviour
 		}
 		if (coll.gameObject.tag.Equals("Star"))
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(starParticlesEffect);
-			gameObject.transform.position = coll.gameObject.transform.position;
+			UnityEngine.Object.Instantiate(starParticlesEffect).transform.position = coll.gameObject.transform.position;
 			// Destroys the star's parent, so every Star collider must have a parent object or this
 			// throws.
 			UnityEngine.Object.Destroy(coll.gameObject.transform.parent.gameObject);

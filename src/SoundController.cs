@@ -55,10 +55,9 @@ public class SoundController : MonoBehaviour
 	{
 		if (Constants.isSoundOn())
 		{
-			// Range on ints excludes the upper bound, so num is a valid index; an empty list makes
-			// num 0 and the lookup throws.
-			int num = UnityEngine.Random.Range(0, GreetingSoundsList.Length);
-			GetComponent<AudioSource>().PlayOneShot(GreetingSoundsList[num], 1f);
+			// Range on ints excludes the upper bound, so the index is valid; an empty list makes it
+			// 0 and the lookup throws.
+			GetComponent<AudioSource>().PlayOneShot(GreetingSoundsList[UnityEngine.Random.Range(0, GreetingSoundsList.Length)], 1f);
 		}
 	}
 
@@ -66,8 +65,7 @@ public class SoundController : MonoBehaviour
 	{
 		if (Constants.isSoundOn())
 		{
-			int num = UnityEngine.Random.Range(0, CrashSoundsList.Length);
-			GetComponent<AudioSource>().PlayOneShot(CrashSoundsList[num], 1f);
+			GetComponent<AudioSource>().PlayOneShot(CrashSoundsList[UnityEngine.Random.Range(0, CrashSoundsList.Length)], 1f);
 		}
 	}
 
@@ -75,8 +73,7 @@ public class SoundController : MonoBehaviour
 	{
 		if (Constants.isSoundOn())
 		{
-			int num = UnityEngine.Random.Range(0, TrafficSoundsList.Length);
-			GetComponent<AudioSource>().PlayOneShot(TrafficSoundsList[num], 1f);
+			GetComponent<AudioSource>().PlayOneShot(TrafficSoundsList[UnityEngine.Random.Range(0, TrafficSoundsList.Length)], 1f);
 		}
 	}
 
@@ -95,8 +92,7 @@ public class SoundController : MonoBehaviour
 	{
 		if (Constants.isSoundOn())
 		{
-			int num = UnityEngine.Random.Range(0, DialogSoundsList.Length);
-			GetComponent<AudioSource>().PlayOneShot(DialogSoundsList[num], 1f);
+			GetComponent<AudioSource>().PlayOneShot(DialogSoundsList[UnityEngine.Random.Range(0, DialogSoundsList.Length)], 1f);
 		}
 	}
 
