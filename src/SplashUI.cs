@@ -21,8 +21,8 @@ public class SplashUI : MonoBehaviour
 			soundController.MenuMusicPlay();
 		}
 		isSceneClicked = false;
-		// -1 keeps the screen from dimming or sleeping.
-		Screen.sleepTimeout = -1;
+		// NeverSleep keeps the screen from dimming or sleeping.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	public void SceneChange()

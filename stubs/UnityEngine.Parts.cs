@@ -93,6 +93,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class PlayerPrefs
 	{
 		private static Dictionary<string, object> prefs = new Dictionary<string, object>();
