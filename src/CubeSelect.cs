@@ -24,13 +24,13 @@ public class CubeSelect : MonoBehaviour {
 	private void On_SimpleTap(Gesture gesture){
 		if (gesture.pickedObject != null && gesture.pickedObject.name == "Cube"){
             // Restores the previous cube first, so only one cube is red at a time.
-            ResteColor();
+            ResetColor();
 			cube =  gesture.pickedObject;
 			cube.GetComponent<Renderer>().material.color = Color.red;
 		}
 	}
 
-    private void ResteColor()
+    private void ResetColor()
     {
         if (cube != null)
         {

@@ -87,7 +87,7 @@ public class PlayerController : MonoBehaviour
 				// during the fade and cutscene that follow.
 				base.gameObject.GetComponent<VehicleControl>().speed = 0f;
 				base.gameObject.GetComponent<Rigidbody>().isKinematic = true;
-				Invoke("delayyfader_in", 1f);
+				Invoke("DelayFaderIn", 1f);
 				// Moving to 1 makes WashGate the gate that animates from now on and PaintGate the
 				// one that does not.
 				followCounter = 1;
@@ -202,7 +202,7 @@ public class PlayerController : MonoBehaviour
 			// The popup delay of 7 seconds sits after the fades at 1 and 2 seconds and before the
 			// mute at 8 seconds.
 			ui_manager.DelayPopUpShow("LevelComplete", 7f);
-			Invoke("DDelay", 1.5f);
+			Invoke("SoldiersOutDelay", 1.5f);
 			Invoke("FadeinDelay", 1f);
 			Invoke("SoundRemoveDelay", 8f);
 			base.gameObject.GetComponent<Rigidbody>().isKinematic = true;
@@ -366,7 +366,7 @@ public class PlayerController : MonoBehaviour
 		levelManager.currlevel.FinalDestinationPanel.SetActive(true);
 	}
 
-	private void delayyfader_in()
+	private void DelayFaderIn()
 	{
 		ScreenFaderSB.SF_Instance.FadeIn();
 		levelManager.currlevel.Camera_IstPoint.SetActive(true);
@@ -399,7 +399,7 @@ public class PlayerController : MonoBehaviour
 		Delaystopcustomer();
 	}
 
-	private void DDelay()
+	private void SoldiersOutDelay()
 	{
 		levelManager.currlevel.Soldier_Out.SetActive(true);
 		levelManager.currlevel.Camera_LastPoint.SetActive(true);
@@ -441,7 +441,7 @@ public class PlayerController : MonoBehaviour
 	public void Final_Call()
 	{
 		ui_manager.DelayPopUpShow("LevelComplete", 7f);
-		Invoke("DDelay", 1.5f);
+		Invoke("SoldiersOutDelay", 1.5f);
 		Invoke("FadeinDelay", 1f);
 		Invoke("SoundRemoveDelay", 8f);
 		base.gameObject.GetComponent<Rigidbody>().isKinematic = true;

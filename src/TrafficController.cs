@@ -24,7 +24,7 @@ public class TrafficController : MonoBehaviour
 			{
 				soundController.TrafficSound();
 			}
-			CancelInvoke("Delay");
+			CancelInvoke("ResumeDelay");
 			ho_move.Pause();
 		}
 		print(" Traffic enter Collider with ....");
@@ -37,11 +37,11 @@ public class TrafficController : MonoBehaviour
 			print(" Traffic exit collision with Player");
 			// Resumes 2 seconds after anything leaves; a second vehicle still inside will not
 			// pause it again.
-			Invoke("Delay", 2f);
+			Invoke("ResumeDelay", 2f);
 		}
 	}
 
-	private void Delay()
+	private void ResumeDelay()
 	{
 		ho_move.Resume();
 	}
